@@ -6,7 +6,7 @@ namespace Plgn_JSON_Object.Work
     using XHE.Plugin.Tools;
     using XHEPluginsCommon;
     using XHEPluginsCommon.Attributes;
-    using Plgn_JSON_Object.Work.Helper;
+    using global::Plgn_JSON_Object.Work.Helper;
 
     /// <summary>
     /// Every public static method here is matched by name through reflection in RunCommand, so
