@@ -1,7 +1,9 @@
 using System;
 using System.ComponentModel;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Threading.Tasks;
 using Xunit;
 
@@ -13,6 +15,11 @@ namespace Plgn_JSON_Object.Tests
     public class JobTests
     {
         private static readonly string Indented = "{\n  \"a\": 1\n}".Replace("\n", Environment.NewLine);
+
+        /// <summary>
+        /// A date-like string, which every job must give back as written.
+        /// </summary>
+        private const string Dated = "{\"d\":\"2020-01-01T10:00:00+05:45\"}";
 
         [Fact]
         public void HostFindsThePluginAndItsActivities()
@@ -38,6 +45,7 @@ namespace Plgn_JSON_Object.Tests
             Assert.Equal(Indented, await Host.Run("format_from_file", "path", "format.json"));
             Assert.Equal(Indented, Host.Invoke("Format", "Json", "{\"a\":1}"));
             Assert.Equal(Indented, Host.Invoke("FormatFromFile", "Path", path));
+            Assert.Contains("\"2020-01-01T10:00:00+05:45\"", await Host.Run("format", "json", Dated));
         }
 
         [Fact]
@@ -48,6 +56,7 @@ namespace Plgn_JSON_Object.Tests
             Assert.Equal("{\"a\":[1,2]}", await Host.Run("minify_from_file", "path", "minify.json"));
             Assert.Equal("{\"a\":[1,2]}", Host.Invoke("Minify", "Json", "{ \"a\" : [ 1, 2 ] }"));
             Assert.Equal("{\"a\":[1,2]}", Host.Invoke("MinifyFromFile", "Path", path));
+            Assert.Equal(Dated, await Host.Run("minify", "json", Dated));
         }
 
         [Fact]
@@ -64,6 +73,7 @@ namespace Plgn_JSON_Object.Tests
             Assert.Equal(false, Host.Invoke("ValidateJson", "Json", "{\"a\":\"x\"}", "JsonSchema", schema));
             Assert.Equal(true, Host.Invoke("ValidateJsonFromFile", "Path", good, "JsonSchema", schema));
             Assert.Equal(false, Host.Invoke("ValidateJsonFromFile", "Path", bad, "JsonSchema", schema));
+            Assert.Equal("false", await Host.Run("validate_json", "json", Dated, "json_schema", "{\"properties\":{\"d\":{\"type\":\"integer\"}}}"));
         }
 
         [Fact]
@@ -74,6 +84,8 @@ namespace Plgn_JSON_Object.Tests
             Assert.Equal("{\"a\":{\"b\":\"1\"}}", await Host.Run("get_json_from_xml_file", "path_xml_file", "convert.xml"));
             Assert.Equal("{\"a\":{\"b\":\"1\"}}", Host.Invoke("GetJsonFromXml", "Xml", "<a><b>1</b></a>"));
             Assert.Equal("{\"a\":{\"b\":\"1\"}}", Host.Invoke("GetJsonFromXmlFile", "PathXmlFile", path));
+            File.WriteAllBytes(path, Encoding.Latin1.GetBytes("<?xml version=\"1.0\" encoding=\"ISO-8859-1\"?><a>caf\u00e9</a>"));
+            Assert.EndsWith("\"a\":\"caf\u00e9\"}", await Host.Run("get_json_from_xml_file", "path_xml_file", "convert.xml"));
         }
 
         [Fact]
@@ -84,6 +96,7 @@ namespace Plgn_JSON_Object.Tests
             Assert.Equal("<root><a><b>1</b></a></root>", await Host.Run("get_xml_from_json_file", "path", "convert.json"));
             Assert.Equal("<root><a><b>1</b></a></root>", Host.Invoke("GetXmlFromJson", "Json", "{\"a\":{\"b\":1}}"));
             Assert.Equal("<root><a><b>1</b></a></root>", Host.Invoke("GetXmlFromJsonFile", "Path", path));
+            Assert.Equal("<root><d>2020-01-01T10:00:00+05:45</d></root>", await Host.Run("get_xml_from_json", "json", Dated));
         }
 
         [Fact]
@@ -94,6 +107,17 @@ namespace Plgn_JSON_Object.Tests
             Assert.Equal("5", await Host.Run("get_by_path_from_file", "path", "path.json", "json_path", "a.b[1]"));
             Assert.Equal("5", Host.Invoke("GetByPath", "Json", "{\"a\":{\"b\":[1,5]}}", "JsonPath", "a.b[1]"));
             Assert.Equal("5", Host.Invoke("GetByPathFromFile", "Path", path, "JsonPath", "a.b[1]"));
+            Assert.Equal("2020-01-01T10:00:00+05:45", await Host.Run("get_by_path", "json", Dated, "json_path", "d"));
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("ru-RU");
+            try
+            {
+                Assert.Equal("1.5", await Host.Run("get_by_path", "json", "{\"a\":1.5}", "json_path", "a"));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]
@@ -106,6 +130,7 @@ namespace Plgn_JSON_Object.Tests
             Assert.Equal(bson, Host.Invoke("ToBsonFromFile", "Path", path));
             Assert.Equal(Indented, await Host.Run("get_json_from_bson", "bson", bson));
             Assert.Equal(Indented, Host.Invoke("GetJsonFromBson", "Bson", bson));
+            Assert.Contains("\"2020-01-01T10:00:00+05:45\"", await Host.Run("get_json_from_bson", "bson", await Host.Run("to_bson", "json", Dated)));
         }
 
         [Fact]
@@ -125,7 +150,7 @@ namespace Plgn_JSON_Object.Tests
             var activity = Host.Activities().Single(a => a.GetType().Name == "FormatFromFile");
             Assert.Equal("Json.NET Plugin:Format From File", activity.DisplayName);
             AttributeCollection attributes = TypeDescriptor.GetAttributes(activity);
-            Assert.Equal("Text", ((CategoryAttribute)attributes[typeof(CategoryAttribute)]).Category);
+            Assert.Equal("File", ((CategoryAttribute)attributes[typeof(CategoryAttribute)]).Category);
             Assert.Equal("Format From File", ((DisplayNameAttribute)attributes[typeof(DisplayNameAttribute)]).DisplayName);
             Assert.StartsWith("This activity will read from a file", ((DescriptionAttribute)attributes[typeof(DescriptionAttribute)]).Description);
             PropertyDescriptor path = TypeDescriptor.GetProperties(activity)["Path"];

@@ -51,7 +51,7 @@ namespace Plgn_JSON_Object.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Text.
+        ///   Looks up a localized string similar to File.
         /// </summary>
         internal static string ActivityCategory_File {
             get {

@@ -1,8 +1,10 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Xml;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Bson;
+using Newtonsoft.Json.Converters;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json.Schema;
 using XHEPluginsCommon.Attributes;
@@ -12,13 +14,44 @@ namespace Plgn_JSON_Object.Work.Helper
     internal static class JsonTools
     {
         /// <summary>
+        /// Date-like strings are read as plain strings, so their text reaches the result as written.
+        /// </summary>
+        private static readonly JsonSerializerSettings TextDates = new JsonSerializerSettings { DateParseHandling = DateParseHandling.None };
+
+        /// <summary>
+        /// The settings of JsonConvert.DeserializeXmlNode(json, "root"), with date-like strings kept
+        /// as written.
+        /// </summary>
+        private static readonly JsonSerializerSettings XmlTextDates = new JsonSerializerSettings
+        {
+            DateParseHandling = DateParseHandling.None,
+            Converters = { new XmlNodeConverter { DeserializeRootElementName = "root" } },
+        };
+
+        /// <summary>
+        /// JObject.Parse, with date-like strings kept as strings.
+        /// </summary>
+        private static JObject ParseObject(string json)
+        {
+            using (JsonReader reader = new JsonTextReader(new StringReader(json)) { DateParseHandling = DateParseHandling.None })
+            {
+                JObject data = JObject.Load(reader);
+                // Reading on throws on any text after the object, as JObject.Parse does.
+                while (reader.Read())
+                {
+                }
+                return data;
+            }
+        }
+
+        /// <summary>
         /// Возвратить отформатированную строку с разрывами строки и отступами
         /// </summary>
         public static string Format(string json)
         {
             // DeserializeObject without a target type gives a JToken tree, so any valid JSON
             // value, including arrays and scalars, goes back out in the same shape.
-            object parsedJson = JsonConvert.DeserializeObject(json);
+            object parsedJson = JsonConvert.DeserializeObject(json, TextDates);
             return JsonConvert.SerializeObject(parsedJson, Newtonsoft.Json.Formatting.Indented);
         }
         /// <summary>
@@ -30,7 +63,7 @@ namespace Plgn_JSON_Object.Work.Helper
             // method here behaves this way; unreadable or invalid content still throws.
             if (File.Exists(path))
             {
-                object parsedJson = JsonConvert.DeserializeObject(File.ReadAllText(path));
+                object parsedJson = JsonConvert.DeserializeObject(File.ReadAllText(path), TextDates);
                 return JsonConvert.SerializeObject(parsedJson, Newtonsoft.Json.Formatting.Indented);
             }
 
@@ -41,7 +74,7 @@ namespace Plgn_JSON_Object.Work.Helper
         /// </summary>
         public static string Minify(string json)
         {
-            object parsedJson = JsonConvert.DeserializeObject(json);
+            object parsedJson = JsonConvert.DeserializeObject(json, TextDates);
             return JsonConvert.SerializeObject(parsedJson, Newtonsoft.Json.Formatting.None);
         }
         /// <summary>
@@ -51,7 +84,7 @@ namespace Plgn_JSON_Object.Work.Helper
         {
             if (File.Exists(path))
             {
-                object parsedJson = JsonConvert.DeserializeObject(File.ReadAllText(path));
+                object parsedJson = JsonConvert.DeserializeObject(File.ReadAllText(path), TextDates);
                 return JsonConvert.SerializeObject(parsedJson, Newtonsoft.Json.Formatting.None);
             }
 
@@ -63,8 +96,8 @@ namespace Plgn_JSON_Object.Work.Helper
         [Obsolete]
         public static Boolean ValidateJson(string json, string jsonSchema)
         {
-            // JObject.Parse accepts only an object at the root; an array throws, unlike Format.
-            JObject parseJson = JObject.Parse(json);
+            // ParseObject accepts only an object at the root; an array throws, unlike Format.
+            JObject parseJson = ParseObject(json);
             // Uses the old JsonSchema API that is marked obsolete in Newtonsoft.Json, which is why
             // the method carries [Obsolete].
             JsonSchema schema = JsonSchema.Parse(jsonSchema);
@@ -77,7 +110,7 @@ namespace Plgn_JSON_Object.Work.Helper
         {
             if (File.Exists(path))
             {
-                JObject parseJson = JObject.Parse(File.ReadAllText(path));
+                JObject parseJson = ParseObject(File.ReadAllText(path));
                 JsonSchema schema = JsonSchema.Parse(jsonSchema);
                 return parseJson.IsValid(schema);
             }
@@ -105,7 +138,9 @@ namespace Plgn_JSON_Object.Work.Helper
             {
                 XmlDocument xmlDocument = new XmlDocument();
                 xmlDocument.XmlResolver = null;
-                xmlDocument.LoadXml(File.ReadAllText(pathXmlFile));
+                // Loading from the stream reads the file in the encoding that its declaration names.
+                using (FileStream stream = File.OpenRead(pathXmlFile))
+                    xmlDocument.Load(stream);
                 return JsonConvert.SerializeXmlNode(xmlDocument);
             }
 
@@ -118,7 +153,7 @@ namespace Plgn_JSON_Object.Work.Helper
         {
             // The "root" wrapper lets JSON with several top-level properties become one XML
             // document; a null result gives an empty string.
-            return JsonConvert.DeserializeXmlNode(json, "root")?.OuterXml ?? "";
+            return JsonConvert.DeserializeObject<XmlDocument>(json, XmlTextDates)?.OuterXml ?? "";
         }
         /// <summary>
         /// Возвратить XML из JSON-файла
@@ -127,7 +162,7 @@ namespace Plgn_JSON_Object.Work.Helper
         {
             if (File.Exists(path))
             {
-                return JsonConvert.DeserializeXmlNode(File.ReadAllText(path), "root")?.OuterXml ?? "";
+                return JsonConvert.DeserializeObject<XmlDocument>(File.ReadAllText(path), XmlTextDates)?.OuterXml ?? "";
             }
 
             return string.Empty;
@@ -137,10 +172,10 @@ namespace Plgn_JSON_Object.Work.Helper
         /// </summary>
         public static string GetByPath(string json, string jsonPath)
         {
-            JObject data = JObject.Parse(json);
+            JObject data = ParseObject(json);
             // A path that matches nothing gives an empty string. If several tokens match,
             // SelectToken throws instead of picking one.
-            return (data.SelectToken(jsonPath))?.ToString() ?? "";
+            return Convert.ToString(data.SelectToken(jsonPath), CultureInfo.InvariantCulture);
         }
         /// <summary>
         /// Возвратить элемент JSON из файла используя синтаксис JSON Path
@@ -149,8 +184,8 @@ namespace Plgn_JSON_Object.Work.Helper
         {
             if (File.Exists(path))
             {
-                JObject data = JObject.Parse(File.ReadAllText(path));
-                return data.SelectToken(jsonPath)?.ToString() ?? "";
+                JObject data = ParseObject(File.ReadAllText(path));
+                return Convert.ToString(data.SelectToken(jsonPath), CultureInfo.InvariantCulture);
             }
 
             return string.Empty;
@@ -164,7 +199,7 @@ namespace Plgn_JSON_Object.Work.Helper
             using (BsonDataWriter writer = new BsonDataWriter(ms))
             {
                 JsonSerializer serializer = new JsonSerializer();
-                serializer.Serialize(writer, JObject.Parse(json));
+                serializer.Serialize(writer, ParseObject(json));
 
                 // The array is read while the writer is still open; this works because the
                 // serializer has already written the complete document into the stream.
@@ -180,7 +215,7 @@ namespace Plgn_JSON_Object.Work.Helper
                 using (BsonDataWriter writer = new BsonDataWriter(ms))
                 {
                     JsonSerializer serializer = new JsonSerializer();
-                    serializer.Serialize(writer, JObject.Parse(File.ReadAllText(path)));
+                    serializer.Serialize(writer, ParseObject(File.ReadAllText(path)));
 
                     return Convert.ToBase64String(ms.ToArray());
                 }
