@@ -12,7 +12,7 @@ namespace System.Runtime.CompilerServices
     {
         public readonly int Version;
 
-        public RefSafetyRulesAttribute(int x) => this.Version = x;
+        public RefSafetyRulesAttribute(int version) => this.Version = version;
     }
 }
 
@@ -29,7 +29,7 @@ namespace System.Runtime.CompilerServices
     {
         public readonly byte Flag;
 
-        public NullableContextAttribute(byte x) => this.Flag = x;
+        public NullableContextAttribute(byte flag) => this.Flag = flag;
     }
 }
 
@@ -46,8 +46,8 @@ namespace System.Runtime.CompilerServices
         /// </summary>
         public readonly byte[] NullableFlags;
 
-        public NullableAttribute(byte x) => this.NullableFlags = new byte[] { x };
+        public NullableAttribute(byte flag) => this.NullableFlags = new byte[] { flag };
 
-        public NullableAttribute(byte[] x) => this.NullableFlags = x;
+        public NullableAttribute(byte[] flags) => this.NullableFlags = flags;
     }
 }
